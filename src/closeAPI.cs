@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class closeAPI : MonoBehaviour {
+    void closeMenu() {
+        Destroy(universalFunctions.universalObjectSearch("apiBook"));
+    }
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class selectableObject : MonoBehaviour {
+    GameObject morphB;
+    public GameObject highlighter;
+    public bool morphInProcess;
+
+    // Use this for initialization
+    void Start () {
+        morphB = universalFunctions.universalObjectSearch("MORPHbutton");
+    }
+
+    private void OnMouseOver(){
+        if(universalFunctions.universalObjectSearch("highlighter") == null && morphInProcess){
+            highlighter.name = "highlighter";
+
+            Instantiate(highlighter, gameObject.transform.position, Quaternion.identity);
+        }
+    }
+
+    private void OnMouseExit(){
+        Destroy(universalFunctions.universalObjectSearch("highlighter"));
+    }
+
+    private void OnMouseDown(){
+        if(morphInProcess){
+            morphB.GetComponent<MORPHbutton>().selectedObj = gameObject;
+            morphB.GetComponent<MORPHbutton>().codeInterface();
+        }
+    }
+}
