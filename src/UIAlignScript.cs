@@ -24,7 +24,7 @@ public class UIAlignScript : MonoBehaviour {
             gameObject.transform.position = newPos;
         }
 
-        if (gameObject.name.Contains("objectList")) { 
+        if (gameObject.name.Contains("UserScriptWriter")) { 
             Vector3 newPos = Camera.main.ViewportToWorldPoint(new Vector3(0.25f,0.5f,1));
             gameObject.transform.position = newPos;
         }

@@ -45,6 +45,9 @@ public class JobTests {
         Assert.Equal("(-8.00, 4.50, -9.00)", Find("MORPHbutton").transform.position.ToString());
         Assert.Equal("(4.44, 0.00, -9.00)", Find("apiBook").transform.position.ToString());
         Assert.Equal("(-8.89, -5.00, -9.00)", Find("PopUpWindow").transform.position.ToString());
+        Host.Step("press PopUpWindow closeWindow");
+        Host.Step("click key");
+        Assert.Equal("(-4.44, 0.00, -9.00)", Find("UserScriptWriter").transform.position.ToString());
     }
 
     [Fact]
