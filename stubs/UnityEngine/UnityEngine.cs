@@ -115,6 +115,11 @@ namespace UnityEngine {
             parentTransform = null;
         }
 
+        // In the scene when its root is one of the scene's roots.
+        internal bool InScene () {
+            return parentTransform != null ? parentTransform.InScene() : GameObject.scene.Contains(gameObject);
+        }
+
         internal IEnumerable<GameObject> Tree () {
             return children.SelectMany(child => child.Tree()).Prepend(gameObject);
         }
@@ -139,13 +144,13 @@ namespace UnityEngine {
         public static void RunFrame () {
             List<MonoBehaviour> behaviours = Live().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
             foreach (MonoBehaviour behaviour in behaviours) {
-                if (!behaviour.started && Live().Contains(behaviour.gameObject)) {
+                if (!behaviour.started && behaviour.gameObject.transform.InScene()) {
                     behaviour.started = true;
                     behaviour.Call("Start");
                 }
             }
             foreach (MonoBehaviour behaviour in behaviours) {
-                if (Live().Contains(behaviour.gameObject)) {
+                if (behaviour.gameObject.transform.InScene()) {
                     behaviour.Call("Update");
                 }
             }
