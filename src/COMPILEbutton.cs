@@ -45,8 +45,8 @@ public class COMPILEbutton : MonoBehaviour {
         this.gameObject.GetComponent<SpriteRenderer>().sprite = clickedSprite;
         clickedSpriteUsed = true;
 
-        GameObject en = universalFunctions.universalObjectSearch("InputField");
-        userScript = en.GetComponent<InputField>().text;
+        GameObject inputField = universalFunctions.universalObjectSearch("InputField");
+        userScript = inputField.GetComponent<InputField>().text;
 
         //Write line to file script
         File.WriteAllText(path, String.Empty);

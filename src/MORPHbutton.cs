@@ -50,17 +50,17 @@ public class MORPHbutton : MonoBehaviour {
     }
 
     public void morphingSystem() {
-        GameObject mB = universalFunctions.universalObjectSearch("moveableBlock");
-        GameObject k = universalFunctions.universalObjectSearch("key");
-        mB.GetComponent<selectableObject>().morphInProcess = true;
-        k.GetComponent<selectableObject>().morphInProcess = true;
+        GameObject moveableBlock = universalFunctions.universalObjectSearch("moveableBlock");
+        GameObject key = universalFunctions.universalObjectSearch("key");
+        moveableBlock.GetComponent<selectableObject>().morphInProcess = true;
+        key.GetComponent<selectableObject>().morphInProcess = true;
     }
 
     public void codeInterface() {
-        GameObject mB = universalFunctions.universalObjectSearch("moveableBlock");
-        GameObject k = universalFunctions.universalObjectSearch("key");
-        mB.GetComponent<selectableObject>().morphInProcess = false;
-        k.GetComponent<selectableObject>().morphInProcess = false;
+        GameObject moveableBlock = universalFunctions.universalObjectSearch("moveableBlock");
+        GameObject key = universalFunctions.universalObjectSearch("key");
+        moveableBlock.GetComponent<selectableObject>().morphInProcess = false;
+        key.GetComponent<selectableObject>().morphInProcess = false;
 
         //rename text box to the generic, and create it
         objectList.name = "UserScriptWriter";
@@ -75,8 +75,8 @@ public class MORPHbutton : MonoBehaviour {
             path = path + "/keyScript.cs";
         }
         StreamReader sr = new StreamReader(path);
-        GameObject en = universalFunctions.universalObjectSearch("InputField");
-        en.GetComponent<InputField>().text = sr.ReadToEnd();
+        GameObject inputField = universalFunctions.universalObjectSearch("InputField");
+        inputField.GetComponent<InputField>().text = sr.ReadToEnd();
         sr.Close();
     }
 }

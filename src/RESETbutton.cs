@@ -31,13 +31,13 @@ public class RESETbutton : MonoBehaviour {
         this.gameObject.GetComponent<SpriteRenderer>().sprite = clickedSprite;
         clickedSpriteUsed = true;
 
-        string cN = universalFunctions.universalObjectSearch("compile").GetComponent<COMPILEbutton>().sourceFile.Substring(0,universalFunctions.universalObjectSearch("compile").GetComponent<COMPILEbutton>().sourceFile.Length - 3);
+        string className = universalFunctions.universalObjectSearch("compile").GetComponent<COMPILEbutton>().sourceFile.Substring(0,universalFunctions.universalObjectSearch("compile").GetComponent<COMPILEbutton>().sourceFile.Length - 3);
         universalFunctions.universalObjectSearch("InputField").GetComponent<InputField>().text =
             "using System.Collections;\n" +
             "using System.Collections.Generic;\n" +
             "using UnityEngine;\n" +
             "\n" +
-            "public class " + cN + " : MonoBehaviour {\n" +
+            "public class " + className + " : MonoBehaviour {\n" +
                 "\t\n" +
                 "\t//use for initialization\n" +
                 "\tvoid Start(){\n" +

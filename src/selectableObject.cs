@@ -1,13 +1,13 @@
 using UnityEngine;
 
 public class selectableObject : MonoBehaviour {
-    GameObject morphB;
+    GameObject morphButton;
     public GameObject highlighter;
     public bool morphInProcess;
 
     // Use this for initialization
     void Start () {
-        morphB = universalFunctions.universalObjectSearch("MORPHbutton");
+        morphButton = universalFunctions.universalObjectSearch("MORPHbutton");
     }
 
     private void OnMouseOver(){
@@ -24,8 +24,8 @@ public class selectableObject : MonoBehaviour {
 
     private void OnMouseDown(){
         if(morphInProcess){
-            morphB.GetComponent<MORPHbutton>().selectedObj = gameObject;
-            morphB.GetComponent<MORPHbutton>().codeInterface();
+            morphButton.GetComponent<MORPHbutton>().selectedObj = gameObject;
+            morphButton.GetComponent<MORPHbutton>().codeInterface();
         }
     }
 }
